@@ -14,6 +14,9 @@ public static class Scenes
 	public static readonly string[] Names = new[] { "MainMenu", "ModeSelection", "LevelSelection", "BusSelection", "CityStuntMode" }
 		.Concat (Enumerable.Range (1, 25).Select (i => "Level" + i)).ToArray ();
 
+	/// <summary>Buses 2 to 12, as set in the inspector; level rewards are 1000 x level.</summary>
+	public static readonly int[] BusPrices = { 1000, 2000, 3000, 5000, 8000, 10000, 15000, 20000, 25000, 30000, 40000 };
+
 	public static void Build (string name)
 	{
 		new GameObject ("buttonclick").AddComponent<AudioSource> ();
@@ -33,8 +36,7 @@ public static class Scenes
 				new GameObject ("Lock" + i).transform.parent = locks.transform;
 		} else if (name == "BusSelection") {
 			BusSelectionScriptNew buses = new GameObject ("BusSelection").AddComponent<BusSelectionScriptNew> ();
-			// Buses 2 to 12, as set in the inspector; level rewards are 1000 x level.
-			buses.busPrices = new[] { 1000, 2000, 3000, 5000, 8000, 10000, 15000, 20000, 25000, 30000, 40000 };
+			buses.busPrices = BusPrices;
 			Fill (buses);
 			Hide (buses.Locked, buses.BuyButton, buses.BuyDialog, buses.NotEnoughCashDialog, buses.loading, buses.purchaseFailed, buses.purchaseSuccessful);
 			Fill (Camera ().AddComponent<MouseOrbitScript> ());
@@ -73,7 +75,8 @@ public static class Scenes
 			car.isKinematic = true;
 		Hide (sit.enterCarButton, sit.exitButton, exit.speedmeter);
 
-		Add<LensFlayerHandlerScript> ("PoliceLights");
+		LensFlayerHandlerScript lights = Add<LensFlayerHandlerScript> ("PoliceLights");
+		lights.car1BL.enabled = lights.car1RL.enabled = false;
 		Add<ScreenShotScript> ("ScreenShot");
 		Add<LevelManagerScript> ("LevelManager");
 		Fill (Camera ().AddComponent<EVP.VehicleCameraController> ());
