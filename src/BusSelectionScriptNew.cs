@@ -91,6 +91,8 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	}
 
 	public void unlockAllButtonClicked(){
+		GameObject.Find ("buttonclick").GetComponent<AudioSource>().Play ();
+		Store.Buy ("unlockall", OnPurchaseComplete, OnPurchaseFailed);
 	}
 
 	public void UnLockEveryThing(){
@@ -117,7 +119,16 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	void HideAllInfo(){
 		busInfo1.SetActive (false);
 		busInfo2.SetActive (false);
+		busInfo3.SetActive (false);
 		busInfo4.SetActive (false);
+		busInfo5.SetActive (false);
+		busInfo6.SetActive (false);
+		busInfo7.SetActive (false);
+		busInfo8.SetActive (false);
+		busInfo9.SetActive (false);
+		busInfo10.SetActive (false);
+		busInfo11.SetActive (false);
+		busInfo12.SetActive (false);
 	}
 
 	/// <summary>
