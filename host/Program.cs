@@ -13,6 +13,8 @@ using UnityEngine.UI;
 public static class Host
 {
 	const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+	/// <summary>The store's answers and the unlocking they lead to: no button calls them.</summary>
+	static readonly string[] NotButtons = { "OnPurchaseComplete", "OnPurchaseFailed", "UnLockEveryThing" };
 
 	static Host ()
 	{
@@ -45,8 +47,8 @@ public static class Host
 			case "click":
 				string[] call = w [1].Split ('.');
 				MonoBehaviour script = Script (call [0]);
-				if (script.GetType ().GetMethod (call [1], BindingFlags.Public | BindingFlags.Instance) == null)
-					throw new ArgumentException (call [0] + " has no public method " + call [1]);
+				if (script.GetType ().GetMethod (call [1], BindingFlags.Public | BindingFlags.Instance) == null || NotButtons.Contains (call [1]))
+					throw new ArgumentException ("no button calls " + w [1]);
 				Engine.Send (script, call [1], w.Length > 2 ? int.Parse (w [2]) : (object)null);
 				return;
 			case "key":

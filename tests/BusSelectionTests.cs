@@ -117,7 +117,8 @@ public class BusSelectionTests : GameTest
 	public void UnlockAllFailsUnpaidAndAPaidAnswerUnlocksEveryBus ()
 	{
 		Host.Load ("BusSelection");
-		Run ("click BusSelectionScriptNew.RightButtonClicked", "click BusSelectionScriptNew.unlockAllButtonClicked");
+		Run ("click BusSelectionScriptNew.RightButtonClicked", "click BusSelectionScriptNew.unlockAllButtonClicked",
+			"click BusSelectionScriptNew.OnPurchaseComplete", "click BusSelectionScriptNew.UnLockEveryThing");
 		Assert.True (Shown ("purchaseFailed"));
 		Assert.True (Shown ("unlockAll"));
 		Assert.DoesNotContain (Engine.Prefs.Keys, k => k.StartsWith ("Bus") || k == "Purchase");
