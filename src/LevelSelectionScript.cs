@@ -31,7 +31,7 @@ public class LevelSelectionScript : MonoBehaviour {
 			locks[i].SetActive(true); 	
 		}
 		
-		for (int i = 0; i < totalLevels; i++) {
+		for (int i = 0; i < totalLevels && i < 25; i++) {
 			locks[i].SetActive(false);
 		}
 	}

@@ -39,6 +39,10 @@ public class SelectionTests : GameTest
 		Assert.True (Shown ("loading"));
 		Run ("wait 0.02");
 		Assert.Equal ("BusSelection", Engine.LoadedScene);
+		PlayerPrefs.SetInt ("totalLevels", 26);
+		Host.Load ("LevelSelection");
+		Assert.False (Shown ("Lock25"));
+		Assert.DoesNotContain ("exception", Output);
 	}
 
 	[Fact]
