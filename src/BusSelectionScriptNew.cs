@@ -133,9 +133,11 @@ public class BusSelectionScriptNew : MonoBehaviour {
 
 	/// <summary>
 	/// The arrow buttons are rechecked every frame, so they follow currentBus without being set by
-	/// each handler.
+	/// each handler. While a buy dialog is open they stay hidden, so the bus cannot change under it.
 	/// </summary>
 	void Update(){
+		if (BuyDialog.activeSelf || NotEnoughCashDialog.activeSelf)
+			return;
 		if (currentBus == 1) {
 		
 

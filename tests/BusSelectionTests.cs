@@ -58,8 +58,11 @@ public class BusSelectionTests : GameTest
 		Run ("click BusSelectionScriptNew.RightButtonClicked", "click BusSelectionScriptNew.BuyButtonClicked");
 		Assert.True (Shown ("NotEnoughCashDialog"));
 		Assert.False (Shown ("BuyDialog"));
-		Run ("click BusSelectionScriptNew.OkButtonNotEnoughCash");
+		Run ("wait 0.02");
+		Assert.False (Shown ("leftButton") || Shown ("rightButton"));
+		Run ("click BusSelectionScriptNew.OkButtonNotEnoughCash", "wait 0.02");
 		Assert.False (Shown ("NotEnoughCashDialog"));
+		Assert.True (Shown ("leftButton") && Shown ("rightButton"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("Bus3Status"));
 		Assert.Equal (Scenes.BusPrices [1] - 1, PlayerPrefs.GetInt ("UserCash"));
 	}
