@@ -27,7 +27,8 @@ public class PlayerSitInCar : MonoBehaviour {
 
 	void OnTriggerStay(Collider other)
 	{
-				// Shows the button for any collider staying in the trigger, whatever its tag.
+				// Keeps the button up while a "sitcar" collider stays, with the same check as OnTriggerEnter.
+				if(other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar"))
 				enterCarButton.SetActive (true);
 
 	}

@@ -44,7 +44,7 @@ public class LevelTests : GameTest
 		PlayerPrefs.SetInt ("SelectedBus", 2);
 		PlayerPrefs.SetInt ("Controls", 1);
 		Host.Load ("Level1");
-		Run ("enter PlayerSitInCar wall");
+		Run ("enter PlayerSitInCar wall", "stay PlayerSitInCar wall");
 		Assert.False (Shown ("enterCarButton"));
 		Run ("enter PlayerSitInCar sitcar");
 		Assert.True (Shown ("enterCarButton"));
