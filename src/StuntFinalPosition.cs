@@ -22,6 +22,8 @@ public class StuntFinalPosition : MonoBehaviour {
 			Camera.main.GetComponent<VehicleCameraController> ().target = null;
 			FindObjectOfType<GameplayScript>().HideGameButtons();
 			isOver = true;
+			// Marks the run over now, so the timer cannot fail it before the complete dialog shows.
+			GameplayScript.isGameComplete = true;
 			completeText.SetActive(true);
 			FindObjectOfType<VehicleStandardInput> ().SetSteerInput (-1);
 			// The fail trigger is turned off so a later fall cannot show the failure screen after
