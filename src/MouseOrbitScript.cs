@@ -66,12 +66,11 @@ public class MouseOrbitScript : MonoBehaviour
 
 			//apply values to transform
 			transform.rotation = Quaternion.Lerp (transform.rotation, rotation, lerpSpeed * Time.deltaTime);
-			// Lerp with lerpSpeed * deltaTime eases toward the goal; at 15 and 60 fps each frame
-			// moves a quarter of the remaining gap.
-			transform.position = Vector3.Lerp (transform.transform.position, position, lerpSpeed * Time.deltaTime);
+			// Lerp with lerpSpeed * deltaTime eases toward the goal; at 60 fps each frame moves a
+			// quarter of the remaining gap.
+			transform.position = Vector3.Lerp (transform.position, position, lerpSpeed * Time.deltaTime);
 		} else {
 			// Without a drag the angles stay put, but the camera keeps following the target.
-			y = y;
 			//clamp the vertical y so we can't look too high or low
 			y = ClampAngle (y, yMinLimit, yMaxLimit);
 			//calculate our rotations and position
@@ -80,7 +79,7 @@ public class MouseOrbitScript : MonoBehaviour
 
 			//apply values to transform
 			transform.rotation = Quaternion.Lerp (transform.rotation, rotation, lerpSpeed * Time.deltaTime);
-			transform.position = Vector3.Lerp (transform.transform.position, position, lerpSpeed * Time.deltaTime);
+			transform.position = Vector3.Lerp (transform.position, position, lerpSpeed * Time.deltaTime);
 		}
 	}
 
