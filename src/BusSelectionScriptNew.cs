@@ -168,7 +168,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	IEnumerator LoadModeSelection ()
 	{
 		// Start an asynchronous operation to load the scene
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("ModeSelection");
+		SceneManager.LoadSceneAsync ("ModeSelection");
 		
 		// Yield the coroutine until the next frame.
 		yield return null;
@@ -585,7 +585,7 @@ public void SelectButtonClicked(){
 	IEnumerator LoadCareerMode(){
 	
 		// Start an asynchronous operation to load the scene
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("Level"+currentlevel);
+		SceneManager.LoadSceneAsync ("Level"+currentlevel);
 		
 		// Yield the coroutine until the next frame.
 		yield return null;
@@ -596,7 +596,7 @@ public void SelectButtonClicked(){
 	/// </summary>
 	IEnumerator LoadFreeMode(){
 		// Start an asynchronous operation to load the scene
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("CityStuntMode");
+		SceneManager.LoadSceneAsync ("CityStuntMode");
 		
 		// Yield the coroutine until the next frame.
 		yield return null;

@@ -48,7 +48,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	
 	IEnumerator LoadBusSelection()
 	{
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("BusSelection");
+		SceneManager.LoadSceneAsync ("BusSelection");
 		yield return null;
 	}
 
@@ -70,7 +70,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	
 	IEnumerator LoadMainMenu ()
 	{
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("MainMenu");
+		SceneManager.LoadSceneAsync ("MainMenu");
 		yield return null;
 	}
 }

@@ -32,7 +32,7 @@ public class MainMenuScriptNew : MonoBehaviour {
 	
 	IEnumerator LoadModeSelection ()
 	{
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("ModeSelection");
+		SceneManager.LoadSceneAsync ("ModeSelection");
 		yield return null;
 	}
 

@@ -19,7 +19,7 @@ public class ModeSelectionScript : MonoBehaviour {
 	{
 		// This only starts the async load; the scene switches once loading finishes, and the
 		// loading panel stays visible until then.
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("BusSelection");
+		SceneManager.LoadSceneAsync ("BusSelection");
 		yield return null;
 	}
 
@@ -33,7 +33,7 @@ public class ModeSelectionScript : MonoBehaviour {
 	
 	IEnumerator LoadCareer ()
 	{
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("LevelSelection");
+		SceneManager.LoadSceneAsync ("LevelSelection");
 		yield return null;
 	}
 	
@@ -47,7 +47,7 @@ public class ModeSelectionScript : MonoBehaviour {
 	
 	IEnumerator LoadMainMenu ()
 	{
-		AsyncOperation operation = SceneManager.LoadSceneAsync ("MainMenu");
+		SceneManager.LoadSceneAsync ("MainMenu");
 		yield return null;
 	}
 
