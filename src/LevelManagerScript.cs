@@ -8,9 +8,7 @@ public class LevelManagerScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The level read here is not used yet.
 		LevelParent = GameObject.Find ("Levels");
-		int level = PlayerPrefs.GetInt ("CurrentLevel", 1);
 			  
 	}
 	

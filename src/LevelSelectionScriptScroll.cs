@@ -6,8 +6,6 @@ public class LevelSelectionScriptScroll : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Time.timeScale = 1;
-		// totalLevels is read but not used in this method.
-		int totalLevels = PlayerPrefs.GetInt ("totalLevels", 1);
 	
 		
 	}
