@@ -19,7 +19,7 @@ public class GameCompleteScript : MonoBehaviour {
 		currentLevel = currentLevel + 1;
 		PlayerPrefs.SetInt ("CurrentLevel", currentLevel);
 		if (currentLevel <= 25) {
-			Application.LoadLevel ("Level" + (currentLevel));
+			Application.LoadLevel ("Level" + currentLevel);
 		}
 		else
 		{

@@ -21,7 +21,7 @@ public class LevelSelectionScript : MonoBehaviour {
 		int totalLevels = PlayerPrefs.GetInt ("totalLevels",1);
 		// totalLevels counts unlocked levels and defaults to 1. For example, 4 hides locks 0 to 3
 		// and presets CurrentLevel to 4.
-		selectedLevel = (totalLevels )- 1;
+		selectedLevel = totalLevels - 1;
 		PlayerPrefs.SetInt ("CurrentLevel", selectedLevel+1);
 		GameObject allLocks = GameObject.Find ("Locks");
 		for (int i = 0; i < 25; i++) {
